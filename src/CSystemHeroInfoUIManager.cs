@@ -1,4 +1,5 @@
 using UnityEngine;
+using Rztz;
 using System.Collections.Generic;
 using Calratec;
 using LitJson;

@@ -1,6 +1,7 @@
 using Calratec;
 using System;
 using UnityEngine;
+using Rztz;
 using System.Collections.Generic;
 
 //********************************************************

@@ -1,0 +1,8 @@
+namespace Rztz
+{
+    public class CGoodsData
+    {
+        public int ID;
+        public int Number;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rztz
+{
+    public class CNewbieGuideProgress
+    {
+        public bool IsOverNewbieGuide;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rztz
+{
+    public class CTowerAttackData
+    {
+        public string DetailDesc_;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Calratec
+{
+    public enum EDownLoadResult
+    {
+        OK,
+        Failed,
+    }
+}

@@ -1,0 +1,4 @@
+public enum EUIWindowType
+{
+    EN_UI_Other,
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Calratec
+{
+    public struct SAssetResult
+    {
+        public AssetBundle AssetBundleObj;
+    }
+}
