@@ -117,16 +117,16 @@ public static class Scene
     {
         string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         GameObject target = words.Length > 1 ? Find(words[1]) : null;
+        if (target == null && words.Length > 1 && words[0] != "frames") return "no active object at " + words[1] + "\n";
         switch (words.Length > 1 ? words[0] : "")
         {
             case "frames": Host.Tick(int.Parse(words[1])); return Screen();
-            case "click": if (target != null) target.SendMessage("OnClick"); break;
-            case "press": if (target != null) target.SendMessage("OnPress", true); break;
-            case "release": if (target != null) target.SendMessage("OnPress", false); break;
-            case "drag": if (target != null) target.SendMessage("OnDrag", new Vector2(float.Parse(words[2]), 0f)); break;
+            case "click": target.SendMessage("OnClick"); break;
+            case "press": target.SendMessage("OnPress", true); break;
+            case "release": target.SendMessage("OnPress", false); break;
+            case "drag": target.SendMessage("OnDrag", new Vector2(float.Parse(words[2]), 0f)); break;
             default: return "commands: click PATH, press PATH, release PATH, drag PATH DX, frames N\n";
         }
-        if (target == null) return "no active object at " + words[1] + "\n";
         Host.Tick(3);
         return Screen();
     }
