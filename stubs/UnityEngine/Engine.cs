@@ -128,7 +128,6 @@ namespace UnityEngine
         static readonly HttpClient client_ = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         public byte[] bytes = new byte[0];
         public string error;
-        public bool isDone = true;
 
         public WWW(string url) : this(url, null) { }
 
