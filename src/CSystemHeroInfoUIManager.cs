@@ -649,7 +649,8 @@ public class CSystemHeroInfoUIManager : CBaseWindow
     /// </summary>
     private void OnUpdateHeroInfo()
     {
-        if (ModelObj != null)
+        // Only an owned hero's model comes back; an unowned hero keeps the illustration, as in OnModelInit.
+        if (ModelObj != null && HeroData_.IsHave_)
         {
             ModelObj.SetActive(true);
         }

@@ -158,4 +158,15 @@ public class HeroJobTests
         Assert.Equal(0f, Scene.LookCamera.depth);
         Assert.Equal(2, CGameData.Instance().GetTower(1).ChipNumber_);
     }
+
+    [Fact]
+    public void AnUnownedHeroKeepsItsModelHiddenAfterAShopReward()
+    {
+        Start(Hero(3, false, 9), 100);
+        Click("407003", Info + "DebrisInfo/CompoundButton", "ConfirmButton", "ConfirmButton");
+        Click("LimitTab", "LimitItem3/PanicButton", "EN_UIWID_GOODS_PANEL/CloseButton");
+
+        Assert.Null(Find("tower_03_skin3(Clone)"));
+        Assert.NotNull(Find(Info + "HeroModel"));
+    }
 }
