@@ -25,7 +25,7 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
             SpringPanelTop = HeroListPanel.gameObject.AddComponent<SpringPanel>();
         }
         // The data must be loaded before InitHeroData reads HeroList.
-        ISingleton<CSystemHeroPreviewDataManager>.Instance().InitData();
+        CSystemHeroPreviewDataManager.Instance().InitData();
         InitHeroData();
         InitHeroItem();
 
@@ -58,12 +58,12 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
     public override void OnTweenEndCallBack()
     {
         base.OnTweenEndCallBack();
-        ISingleton<CUIWindowManager>.Instance().CloseWindow(EUIWindowID.EN_UIWID_HEROPREVIEW_PANEL, true);
+        CUIWindowManager.Instance().CloseWindow(EUIWindowID.EN_UIWID_HEROPREVIEW_PANEL, true);
     }
 
     void InitHeroData()
     {
-        List<CTowerData> allHeroList = ISingleton<CSystemHeroPreviewDataManager>.Instance().HeroList;
+        List<CTowerData> allHeroList = CSystemHeroPreviewDataManager.Instance().HeroList;
         if (allHeroList != null)
         {
             for (int i = 0; i < allHeroList.Count; i++)
@@ -90,7 +90,7 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
         // 根据状态对Item进行整理
         foreach (var item in HeroItemList_)
         {
-            HeroPreviewState heroState = ISingleton<CSystemHeroPreviewDataManager>.Instance().GetHeroState(item.Key);
+            HeroPreviewState heroState = CSystemHeroPreviewDataManager.Instance().GetHeroState(item.Key);
             int progress = 0;
             // Only Collect cards get a progress value; all other states keep 0.
             if (heroState == HeroPreviewState.Collect)
@@ -130,7 +130,7 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
                     CSystemHeroItem item = tr.gameObject.GetComponent<CSystemHeroItem>();
                     if (item != null && item.HeroState_ == HeroPreviewState.Compose)
                     {
-                        ISingleton<CUIWindowManager>.Instance().AddGuideObj("heropreview_100008", item.gameObject);
+                        CUIWindowManager.Instance().AddGuideObj("heropreview_100008", item.gameObject);
                     }
                 }
             }

@@ -46,7 +46,7 @@ public class CSystemShopLimitItem : MonoBehaviour
             if (UpdateLimitButton())
             {
                 ispay_ = true;
-                if (ISingleton<CSystemShopDataManager>.Instance().CheckDiamond(propData_.Diamond_))
+                if (CSystemShopDataManager.Instance().CheckDiamond(propData_.Diamond_))
                 {
                     OnOrderLimitCallBack(propData_.SMSAgent_, false);
                 }
@@ -66,7 +66,7 @@ public class CSystemShopLimitItem : MonoBehaviour
             {
                 GoodsTips.transform.localPosition = gameObject.transform.localPosition + new Vector3(-270, 30, 0);
                 GoodsTips.SetActive(true);
-                Rztz.CGoodsTemplete goodsTemplete = ISingleton<CGoodsTempleteConfig>.Instance().GetGoodsTempleteByItemID(propData_.ID_);
+                Rztz.CGoodsTemplete goodsTemplete = CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_);
                 GoodsTips.transform.Find("Title").GetComponent<UILabel>().text = goodsTemplete.StrName_;
                 GoodsTips.transform.Find("Desc").GetComponent<UILabel>().text = goodsTemplete.StrDesc_;
             }
@@ -79,8 +79,8 @@ public class CSystemShopLimitItem : MonoBehaviour
 
     private void ShowDialog()
     {
-        CSimpleDialog dialog = (CSimpleDialog)ISingleton<CDialogManager>.Instance().CreateNormalDialog(
-           ISingleton<CUIWindowManager>.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
+        CSimpleDialog dialog = (CSimpleDialog)CDialogManager.Instance().CreateNormalDialog(
+           CUIWindowManager.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
         dialog.ShowDialog("钻石不足，是否充值", "提示");
         dialog.SetStyle(EDialogStyle.EN_DIALOG_TYPE_DOUBLE_BUTTON);
         dialog.DestoryOnClick(true);
@@ -119,9 +119,9 @@ public class CSystemShopLimitItem : MonoBehaviour
             goodsData.Number = propData_.Number_;
             changeGoodsDataList.Add(goodsData);
 
-            if (Rztz.CGameData.Instance().IsHaveTower(ISingleton<CGoodsTempleteConfig>.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_))
+            if (Rztz.CGameData.Instance().IsHaveTower(CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_))
             {
-                Rztz.CTowerTemplete towerTemplete = ISingleton<CTowerTempleteConfig>.Instance().GetTowerTempleteByItemID(ISingleton<CGoodsTempleteConfig>.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_);
+                Rztz.CTowerTemplete towerTemplete = CTowerTempleteConfig.Instance().GetTowerTempleteByItemID(CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_);
 
                 Rztz.CSellGoods sellGoods = new Rztz.CSellGoods();
                 sellGoods.item_id = 400 + towerTemplete.ID_;
@@ -161,9 +161,9 @@ public class CSystemShopLimitItem : MonoBehaviour
             changeGoodsDataList.Add(goodsData);
         }
 
-        bool flag = ISingleton<CSystemGoodsInfoDataManager>.Instance().SetGoodsList(changeGoodsDataList);
+        bool flag = CSystemGoodsInfoDataManager.Instance().SetGoodsList(changeGoodsDataList);
 
-        ISingleton<CSystemGoodsInfoDataManager>.Instance().GetGoodsList();
+        CSystemGoodsInfoDataManager.Instance().GetGoodsList();
 
         Rztz.CGameData.Instance().GetWriteGameLogMgr().CreateResourceChangeLog(13,
                                                                                 string.Empty,
@@ -176,20 +176,20 @@ public class CSystemShopLimitItem : MonoBehaviour
         Rztz.CGameData.Instance().GetWriteGameLogMgr().CreateYuanBaoUseLog("LimitBuy", propData_.Diamond_ - costNum, costNum);
         Rztz.CGameData.Instance().GetWriteGameLogMgr().CreateLimitBuyLog(propData_.ID_);
 
-        ISingleton<Rztz.CGameDataConfig>.Instance().WriteCrystalData(Rztz.CGameData.Instance().GetCrystalData());
-        ISingleton<Rztz.CGameDataConfig>.Instance().WritePlayerData(Rztz.CGameData.Instance());
+        Rztz.CGameDataConfig.Instance().WriteCrystalData(Rztz.CGameData.Instance().GetCrystalData());
+        Rztz.CGameDataConfig.Instance().WritePlayerData(Rztz.CGameData.Instance());
         Rztz.CGameData.Instance().SaveWriteGameLogData();
-        ISingleton<CNetWorkDataManager>.Instance().SendGameLog();
+        CNetWorkDataManager.Instance().SendGameLog();
 
-        ISingleton<CSystemShopDataManager>.Instance().AddLimit(flashSaleTime_.ID * 1000 + propData_.ID_);
+        CSystemShopDataManager.Instance().AddLimit(flashSaleTime_.ID * 1000 + propData_.ID_);
 
         if (flag)
         {
-            ISingleton<CUIWindowManager>.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_GOODS_PANEL);
+            CUIWindowManager.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_GOODS_PANEL);
         }
         else
         {
-            ISingleton<CUIWindowManager>.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_GOODSLIST_PANEL);
+            CUIWindowManager.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_GOODSLIST_PANEL);
         }
 
 		UpdateLimitButton ();
@@ -214,7 +214,7 @@ public class CSystemShopLimitItem : MonoBehaviour
 
     private void UpdateLimitHeadName()
     {
-        Rztz.CGoodsTemplete goodsTempleteData = ISingleton<CGoodsTempleteConfig>.Instance().GetGoodsTempleteByItemID(propData_.ID_);
+        Rztz.CGoodsTemplete goodsTempleteData = CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_);
         if (goodsTempleteData != null)
         {
             if (propData_.ID_ > 300 && propData_.ID_ < 400)
@@ -255,7 +255,7 @@ public class CSystemShopLimitItem : MonoBehaviour
     {
         if (flashSaleTime_.Type == ShopFlashSaleType.Selling) 
         {
-            bool isBought = ISingleton<CSystemShopDataManager>.Instance().GetLimit(flashSaleTime_.ID * 1000 + propData_.ID_);
+            bool isBought = CSystemShopDataManager.Instance().GetLimit(flashSaleTime_.ID * 1000 + propData_.ID_);
             if (!isBought)
             {
                 PanicButton.enabled = true;

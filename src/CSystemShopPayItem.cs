@@ -32,8 +32,8 @@ public class CSystemShopPayItem : MonoBehaviour
     {
         if (obj == gameObject && RechargeData_ != null)
         {
-			ISingleton<CGameOrderManager>.Instance().OrderPID = ProductOrderType;
-            ISingleton<CUIWindowManager>.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_ORDER_PANEL);
+			CGameOrderManager.Instance().OrderPID = ProductOrderType;
+            CUIWindowManager.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_ORDER_PANEL);
         }
     }
 
@@ -41,9 +41,9 @@ public class CSystemShopPayItem : MonoBehaviour
     {
         if (pid == ProductOrderType)
         {
-            ISingleton<CUIWindowManager>.Instance().CloseWindow(EUIWindowID.EN_UIWID_WAITING_PANEL);
+            CUIWindowManager.Instance().CloseWindow(EUIWindowID.EN_UIWID_WAITING_PANEL);
 
-            ISingleton<CSystemShopDataManager>.Instance().AddDiamond(RechargeData_.Price_, AddNumber_);
+            CSystemShopDataManager.Instance().AddDiamond(RechargeData_.Price_, AddNumber_);
 
             AddShop((int)RechargeData_.Index_);
 
@@ -54,8 +54,8 @@ public class CSystemShopPayItem : MonoBehaviour
             }
             
 
-            CSimpleDialog dialog = (CSimpleDialog)ISingleton<CDialogManager>.Instance().CreateNormalDialog(
-               ISingleton<CUIWindowManager>.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
+            CSimpleDialog dialog = (CSimpleDialog)CDialogManager.Instance().CreateNormalDialog(
+               CUIWindowManager.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
             dialog.ShowDialog("成功充值" + AddNumber_ + "钻石", "提示");
             dialog.SetStyle(EDialogStyle.EN_DIALOG_TYPE_NO_BUTTON);
             dialog.DestoryOnClick(true);
@@ -66,10 +66,10 @@ public class CSystemShopPayItem : MonoBehaviour
                                                                             "app_store",
                                                                             string.Empty);
 
-            ISingleton<Rztz.CGameDataConfig>.Instance().WritePlayerGameShopLog(Rztz.CGameData.Instance().GetPlayerGameShopLog());
-            ISingleton<Rztz.CGameDataConfig>.Instance().WritePlayerData(Rztz.CGameData.Instance());
+            Rztz.CGameDataConfig.Instance().WritePlayerGameShopLog(Rztz.CGameData.Instance().GetPlayerGameShopLog());
+            Rztz.CGameDataConfig.Instance().WritePlayerData(Rztz.CGameData.Instance());
             Rztz.CGameData.Instance().SaveWriteGameLogData();
-            ISingleton<CNetWorkDataManager>.Instance().SendGameLog();
+            CNetWorkDataManager.Instance().SendGameLog();
 
             InitData(RechargeData_);
         }
@@ -79,9 +79,9 @@ public class CSystemShopPayItem : MonoBehaviour
     {
         if(int.Parse(info.productId) == ProductOrderType)
         {
-            ISingleton<CUIWindowManager>.Instance().CloseWindow(EUIWindowID.EN_UIWID_WAITING_PANEL);
+            CUIWindowManager.Instance().CloseWindow(EUIWindowID.EN_UIWID_WAITING_PANEL);
 
-            ISingleton<CSystemShopDataManager>.Instance().AddDiamond(RechargeData_.Price_, AddNumber_);
+            CSystemShopDataManager.Instance().AddDiamond(RechargeData_.Price_, AddNumber_);
 
             AddShop((int)RechargeData_.Index_);
 
@@ -97,14 +97,14 @@ public class CSystemShopPayItem : MonoBehaviour
                                                                             info.orderChannel.ToString(),
                                                                             info.orderId.ToString());
 
-            ISingleton<Rztz.CGameDataConfig>.Instance().WritePlayerGameShopLog(Rztz.CGameData.Instance().GetPlayerGameShopLog());
-            ISingleton<Rztz.CGameDataConfig>.Instance().WritePlayerData(Rztz.CGameData.Instance());
+            Rztz.CGameDataConfig.Instance().WritePlayerGameShopLog(Rztz.CGameData.Instance().GetPlayerGameShopLog());
+            Rztz.CGameDataConfig.Instance().WritePlayerData(Rztz.CGameData.Instance());
             Rztz.CGameData.Instance().SaveWriteGameLogData();
 
-            if (ISingleton<CGameOrderManager>.Instance().NotDeliverNtOrderInfos.Count == 0)
+            if (CGameOrderManager.Instance().NotDeliverNtOrderInfos.Count == 0)
             {
-                CSimpleDialog dialog = (CSimpleDialog)ISingleton<CDialogManager>.Instance().CreateNormalDialog(
-                   ISingleton<CUIWindowManager>.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
+                CSimpleDialog dialog = (CSimpleDialog)CDialogManager.Instance().CreateNormalDialog(
+                   CUIWindowManager.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
                 dialog.ShowDialog("成功充值" + AddNumber_ + "钻石", "提示");
                 dialog.SetStyle(EDialogStyle.EN_DIALOG_TYPE_NO_BUTTON);
                 dialog.DestoryOnClick(true);
