@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
+using Rztz;
 
 public class CSystemShopLimitItem : MonoBehaviour
 {
@@ -16,7 +17,7 @@ public class CSystemShopLimitItem : MonoBehaviour
     public UISprite HeadBg;
 
     private FlashSaleTime flashSaleTime_;
-    private Rztz.PropData propData_;
+    private PropData propData_;
     private int Type_;
     public bool ispay_;
 
@@ -64,22 +65,22 @@ public class CSystemShopLimitItem : MonoBehaviour
         {
             if (press)
             {
-                GoodsTips.transform.localPosition = gameObject.transform.localPosition + new Vector3(-270, 30, 0);
+                GoodsTips.transform.localPosition = transform.localPosition + new Vector3(-270, 30, 0);
                 GoodsTips.SetActive(true);
-                Rztz.CGoodsTemplete goodsTemplete = CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_);
+                CGoodsTemplete goodsTemplete = CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_);
                 GoodsTips.transform.Find("Title").GetComponent<UILabel>().text = goodsTemplete.StrName_;
                 GoodsTips.transform.Find("Desc").GetComponent<UILabel>().text = goodsTemplete.StrDesc_;
             }
             else
             {
-                GoodsTips.gameObject.SetActive(false);
+                GoodsTips.SetActive(false);
             }
         }
     }
 
     private void ShowDialog()
     {
-        CSimpleDialog dialog = (CSimpleDialog)CDialogManager.Instance().CreateNormalDialog(
+        CSimpleDialog dialog = CDialogManager.Instance().CreateNormalDialog(
            CUIWindowManager.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
         dialog.ShowDialog("钻石不足，是否充值", "提示");
         dialog.SetStyle(EDialogStyle.EN_DIALOG_TYPE_DOUBLE_BUTTON);
@@ -94,7 +95,7 @@ public class CSystemShopLimitItem : MonoBehaviour
             ispay_ = false;
             if (isorder)
             {
-                Rztz.CGameData.Instance().AddDiamond(propData_.Diamond_, true);
+                CGameData.Instance().AddDiamond(propData_.Diamond_, true);
             }
             OnBuyLimitItemHandleEvent(propData_.ID_);
         }
@@ -107,30 +108,30 @@ public class CSystemShopLimitItem : MonoBehaviour
             return;
         }
 
-        List<Rztz.CSellGoods> sellGoodsList = new List<Rztz.CSellGoods>();
-        List<Rztz.CGoodsData> changeGoodsDataList = new List<Rztz.CGoodsData>();
+        List<CSellGoods> sellGoodsList = new List<CSellGoods>();
+        List<CGoodsData> changeGoodsDataList = new List<CGoodsData>();
 
         
 
         if (Type_ == 0)
         {
-            Rztz.CGoodsData goodsData = new Rztz.CGoodsData();
+            CGoodsData goodsData = new CGoodsData();
             goodsData.ID = propData_.ID_;
             goodsData.Number = propData_.Number_;
             changeGoodsDataList.Add(goodsData);
 
-            if (Rztz.CGameData.Instance().IsHaveTower(CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_))
+            if (CGameData.Instance().IsHaveTower(CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_))
             {
-                Rztz.CTowerTemplete towerTemplete = CTowerTempleteConfig.Instance().GetTowerTempleteByItemID(CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_);
+                CTowerTemplete towerTemplete = CTowerTempleteConfig.Instance().GetTowerTempleteByItemID(CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_).Data_);
 
-                Rztz.CSellGoods sellGoods = new Rztz.CSellGoods();
+                CSellGoods sellGoods = new CSellGoods();
                 sellGoods.item_id = 400 + towerTemplete.ID_;
                 sellGoods.item_num = towerTemplete.GetNeedNumber_;
                 sellGoodsList.Add(sellGoods);
             }
             else
             {
-                Rztz.CSellGoods sellGoods = new Rztz.CSellGoods();
+                CSellGoods sellGoods = new CSellGoods();
                 sellGoods.item_id = propData_.ID_;
                 sellGoods.item_num = propData_.Number_;
                 sellGoodsList.Add(sellGoods);
@@ -138,24 +139,24 @@ public class CSystemShopLimitItem : MonoBehaviour
         }
         else if (Type_ == 1)
         {
-            Rztz.CSellGoods sellGoods = new Rztz.CSellGoods();
+            CSellGoods sellGoods = new CSellGoods();
             sellGoods.item_id = propData_.ID_;
             sellGoods.item_num = propData_.Number_;
             sellGoodsList.Add(sellGoods);
 
-            Rztz.CGoodsData goodsData = new Rztz.CGoodsData();
+            CGoodsData goodsData = new CGoodsData();
             goodsData.ID = propData_.ID_;
             goodsData.Number = propData_.Number_;
             changeGoodsDataList.Add(goodsData);
         }
         else if (Type_ == 2)
         {
-            Rztz.CSellGoods sellGoods = new Rztz.CSellGoods();
+            CSellGoods sellGoods = new CSellGoods();
             sellGoods.item_id = propData_.ID_;
             sellGoods.item_num = propData_.Number_;
             sellGoodsList.Add(sellGoods);
 
-            Rztz.CGoodsData goodsData = new Rztz.CGoodsData();
+            CGoodsData goodsData = new CGoodsData();
             goodsData.ID = propData_.ID_;
             goodsData.Number = propData_.Number_;
             changeGoodsDataList.Add(goodsData);
@@ -165,20 +166,20 @@ public class CSystemShopLimitItem : MonoBehaviour
 
         CSystemGoodsInfoDataManager.Instance().GetGoodsList();
 
-        Rztz.CGameData.Instance().GetWriteGameLogMgr().CreateResourceChangeLog(13,
+        CGameData.Instance().GetWriteGameLogMgr().CreateResourceChangeLog(13,
                                                                                 string.Empty,
                                                                                 "[]",
                                                                                 0,
                                                                                 0,
                                                                                 JsonMapper.ToJson(sellGoodsList),
                                                                                 string.Empty);
-        int costNum = Rztz.CGameData.Instance().CoustDiamond(propData_.Diamond_);
-        Rztz.CGameData.Instance().GetWriteGameLogMgr().CreateYuanBaoUseLog("LimitBuy", propData_.Diamond_ - costNum, costNum);
-        Rztz.CGameData.Instance().GetWriteGameLogMgr().CreateLimitBuyLog(propData_.ID_);
+        int costNum = CGameData.Instance().CoustDiamond(propData_.Diamond_);
+        CGameData.Instance().GetWriteGameLogMgr().CreateYuanBaoUseLog("LimitBuy", propData_.Diamond_ - costNum, costNum);
+        CGameData.Instance().GetWriteGameLogMgr().CreateLimitBuyLog(propData_.ID_);
 
-        Rztz.CGameDataConfig.Instance().WriteCrystalData(Rztz.CGameData.Instance().GetCrystalData());
-        Rztz.CGameDataConfig.Instance().WritePlayerData(Rztz.CGameData.Instance());
-        Rztz.CGameData.Instance().SaveWriteGameLogData();
+        CGameDataConfig.Instance().WriteCrystalData(CGameData.Instance().GetCrystalData());
+        CGameDataConfig.Instance().WritePlayerData(CGameData.Instance());
+        CGameData.Instance().SaveWriteGameLogData();
         CNetWorkDataManager.Instance().SendGameLog();
 
         CSystemShopDataManager.Instance().AddLimit(flashSaleTime_.ID * 1000 + propData_.ID_);
@@ -203,7 +204,7 @@ public class CSystemShopLimitItem : MonoBehaviour
         }
     }
 
-    public void InitData(FlashSaleTime fsTime, Rztz.PropData proData)
+    public void InitData(FlashSaleTime fsTime, PropData proData)
     {
         flashSaleTime_ = fsTime;
         propData_ = proData;
@@ -214,7 +215,7 @@ public class CSystemShopLimitItem : MonoBehaviour
 
     private void UpdateLimitHeadName()
     {
-        Rztz.CGoodsTemplete goodsTempleteData = CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_);
+        CGoodsTemplete goodsTempleteData = CGoodsTempleteConfig.Instance().GetGoodsTempleteByItemID(propData_.ID_);
         if (goodsTempleteData != null)
         {
             if (propData_.ID_ > 300 && propData_.ID_ < 400)

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using NtUniSdk.Unity3d;
+using Rztz;
 
 public class CSystemShopPayItem : MonoBehaviour
 {
@@ -11,7 +12,7 @@ public class CSystemShopPayItem : MonoBehaviour
     public UILabel Price;
 	public int ProductOrderType = 1;
 
-    private Rztz.CRechargeData RechargeData_;
+    private CRechargeData RechargeData_;
     private int AddNumber_; 
 
     private void OnEnable()
@@ -45,30 +46,30 @@ public class CSystemShopPayItem : MonoBehaviour
 
             CSystemShopDataManager.Instance().AddDiamond(RechargeData_.Price_, AddNumber_);
 
-            AddShop((int)RechargeData_.Index_);
+            AddShop(RechargeData_.Index_);
 
-            if (!Rztz.CGameData.Instance().GetPlayerGameShopLog().IsReceiveRecharge &&
-                !Rztz.CGameData.Instance().GetPlayerGameShopLog().IsRecharge)
+            if (!CGameData.Instance().GetPlayerGameShopLog().IsReceiveRecharge &&
+                !CGameData.Instance().GetPlayerGameShopLog().IsRecharge)
             {
-                Rztz.CGameData.Instance().GetPlayerGameShopLog().IsRecharge = true;
+                CGameData.Instance().GetPlayerGameShopLog().IsRecharge = true;
             }
             
 
-            CSimpleDialog dialog = (CSimpleDialog)CDialogManager.Instance().CreateNormalDialog(
+            CSimpleDialog dialog = CDialogManager.Instance().CreateNormalDialog(
                CUIWindowManager.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
             dialog.ShowDialog("成功充值" + AddNumber_ + "钻石", "提示");
             dialog.SetStyle(EDialogStyle.EN_DIALOG_TYPE_NO_BUTTON);
             dialog.DestoryOnClick(true);
 
-            Rztz.CGameData.Instance().GetWriteGameLogMgr().CreatePrepaidLog((int)RechargeData_.Index_, AddNumber_, RechargeData_.Price_,string.Empty, 
+            CGameData.Instance().GetWriteGameLogMgr().CreatePrepaidLog(RechargeData_.Index_, AddNumber_, RechargeData_.Price_,string.Empty, 
                                                                             1,
                                                                             string.Empty,
                                                                             "app_store",
                                                                             string.Empty);
 
-            Rztz.CGameDataConfig.Instance().WritePlayerGameShopLog(Rztz.CGameData.Instance().GetPlayerGameShopLog());
-            Rztz.CGameDataConfig.Instance().WritePlayerData(Rztz.CGameData.Instance());
-            Rztz.CGameData.Instance().SaveWriteGameLogData();
+            CGameDataConfig.Instance().WritePlayerGameShopLog(CGameData.Instance().GetPlayerGameShopLog());
+            CGameDataConfig.Instance().WritePlayerData(CGameData.Instance());
+            CGameData.Instance().SaveWriteGameLogData();
             CNetWorkDataManager.Instance().SendGameLog();
 
             InitData(RechargeData_);
@@ -83,27 +84,27 @@ public class CSystemShopPayItem : MonoBehaviour
 
             CSystemShopDataManager.Instance().AddDiamond(RechargeData_.Price_, AddNumber_);
 
-            AddShop((int)RechargeData_.Index_);
+            AddShop(RechargeData_.Index_);
 
-            if (!Rztz.CGameData.Instance().GetPlayerGameShopLog().IsReceiveRecharge &&
-                !Rztz.CGameData.Instance().GetPlayerGameShopLog().IsRecharge)
+            if (!CGameData.Instance().GetPlayerGameShopLog().IsReceiveRecharge &&
+                !CGameData.Instance().GetPlayerGameShopLog().IsRecharge)
             {
-                Rztz.CGameData.Instance().GetPlayerGameShopLog().IsRecharge = true;
+                CGameData.Instance().GetPlayerGameShopLog().IsRecharge = true;
             }
 
-            Rztz.CGameData.Instance().GetWriteGameLogMgr().CreatePrepaidLog((int)RechargeData_.Index_, AddNumber_, RechargeData_.Price_, string.Empty,
+            CGameData.Instance().GetWriteGameLogMgr().CreatePrepaidLog(RechargeData_.Index_, AddNumber_, RechargeData_.Price_, string.Empty,
                                                                             (int)info.orderStatus,
                                                                             info.orderDesc,
                                                                             info.orderChannel.ToString(),
                                                                             info.orderId.ToString());
 
-            Rztz.CGameDataConfig.Instance().WritePlayerGameShopLog(Rztz.CGameData.Instance().GetPlayerGameShopLog());
-            Rztz.CGameDataConfig.Instance().WritePlayerData(Rztz.CGameData.Instance());
-            Rztz.CGameData.Instance().SaveWriteGameLogData();
+            CGameDataConfig.Instance().WritePlayerGameShopLog(CGameData.Instance().GetPlayerGameShopLog());
+            CGameDataConfig.Instance().WritePlayerData(CGameData.Instance());
+            CGameData.Instance().SaveWriteGameLogData();
 
             if (CGameOrderManager.Instance().NotDeliverNtOrderInfos.Count == 0)
             {
-                CSimpleDialog dialog = (CSimpleDialog)CDialogManager.Instance().CreateNormalDialog(
+                CSimpleDialog dialog = CDialogManager.Instance().CreateNormalDialog(
                    CUIWindowManager.Instance().uiRoot_.transform, EDialogType.EN_DIALOG_TYPE_TIPS);
                 dialog.ShowDialog("成功充值" + AddNumber_ + "钻石", "提示");
                 dialog.SetStyle(EDialogStyle.EN_DIALOG_TYPE_NO_BUTTON);
@@ -114,14 +115,14 @@ public class CSystemShopPayItem : MonoBehaviour
         }
     }
 
-    public void InitData(Rztz.CRechargeData rechargeData)
+    public void InitData(CRechargeData rechargeData)
     {
         RechargeData_ = rechargeData;
         if (rechargeData.BuyTypeList_ != null && rechargeData.BuyTypeList_.Count == 2)
         {
             if (rechargeData.BuyTypeList_[1] == 1) //首充
             {
-		        if (GetShop((int)rechargeData.Index_) == 0)
+		        if (GetShop(rechargeData.Index_) == 0)
                 {
 					SetShow(rechargeData, true, false);
                 }
@@ -148,9 +149,9 @@ public class CSystemShopPayItem : MonoBehaviour
         }
     }
 
-    private void SetShow(Rztz.CRechargeData rechargeData, bool isQuota, bool isSurprise)
+    private void SetShow(CRechargeData rechargeData, bool isQuota, bool isSurprise)
     {
-        Head.spriteName = "texture_goods_diamond_" + ((int)rechargeData.Index_ - 1);
+        Head.spriteName = "texture_goods_diamond_" + (rechargeData.Index_ - 1);
         Name.text = rechargeData.Name_;
         Price.text = "￥" + rechargeData.Price_;
 
@@ -178,11 +179,11 @@ public class CSystemShopPayItem : MonoBehaviour
     }
 	private void AddShop(int id)
 	{
-		Rztz.CGameData.Instance().GetPlayerGameShopLog().AddShop(id, 1);
+		CGameData.Instance().GetPlayerGameShopLog().AddShop(id, 1);
 	}
 	private int GetShop(int id)
 	{
-		int increment = Rztz.CGameData.Instance().GetPlayerGameShopLog().GetShop(id);
+		int increment = CGameData.Instance().GetPlayerGameShopLog().GetShop(id);
 		if(increment == -1)
 		{
 			return 0;
