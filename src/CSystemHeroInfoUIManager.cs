@@ -229,7 +229,7 @@ public class CSystemHeroInfoUIManager : CBaseWindow
             // Horizontal drag spins the model about its vertical axis at half a degree per pixel;
             // vertical drag is ignored. The new rotation is multiplied on the left, so it turns
             // about the parent's axis.
-            ModelObj.transform.localRotation = Quaternion.Euler(0f, -0.5f * delta.x * 1f, 0f) * ModelObj.transform.localRotation;
+            ModelObj.transform.localRotation = Quaternion.Euler(0f, -0.5f * delta.x, 0f) * ModelObj.transform.localRotation;
         }
     }
 

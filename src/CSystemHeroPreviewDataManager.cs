@@ -33,36 +33,36 @@ public class CSystemHeroPreviewDataManager : ISingleton<CSystemHeroPreviewDataMa
     /// </summary>
     public HeroPreviewState GetHeroState(CTowerData heroData)
     {
-        HeroPreviewState temp = HeroPreviewState.None;
+        HeroPreviewState state = HeroPreviewState.None;
         if (heroData.IsHave_)
         {
             // Below five stars, an owned hero whose fragments reach the cap for its current star
             // can be upgraded.
             if (heroData.TowerStar < 5 && heroData.ChipNumber_ >= CGlobleConfig.GetHeroDebrisMax(heroData.TowerStar))
             {
-                temp = HeroPreviewState.Advanced;
+                state = HeroPreviewState.Advanced;
             }
             else
             {
-                temp = HeroPreviewState.Possess;
+                state = HeroPreviewState.Possess;
             }
         }
         // 是否可以合成
         else if (heroData.ChipNumber_ > 0 &&heroData.ChipNumber_ >= heroData.NeedChipNum_)
         {
-            temp = HeroPreviewState.Compose;
+            state = HeroPreviewState.Compose;
         }
         // 碎片已收集
         else if (heroData.ChipNumber_ > 0 && heroData.ChipNumber_ < heroData.NeedChipNum_)
         {
-            temp = HeroPreviewState.Collect;
+            state = HeroPreviewState.Collect;
         }
         // 未收集
         else
         {
-            temp = HeroPreviewState.UnKnown;
+            state = HeroPreviewState.UnKnown;
         }
 
-        return temp;
+        return state;
     }
 }

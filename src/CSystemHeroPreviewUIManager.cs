@@ -15,8 +15,8 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
     Dictionary<CTowerData, CSystemHeroItem> HeroItemList_ = new Dictionary<CTowerData, CSystemHeroItem>();
     void OnEnable()
     {
-        Messenger.AddListener(OnShowHeroInfo, new System.Enum[] { EUIEventType.EN_UI_HEROPREVIEW_SHOWINFO });
-        Messenger.AddListener(OnUpdateHeroInfo, new System.Enum[] { EUIEventType.EN_UI_GOODSINFO_OVER });
+        Messenger.AddListener(OnShowHeroInfo, EUIEventType.EN_UI_HEROPREVIEW_SHOWINFO);
+        Messenger.AddListener(OnUpdateHeroInfo, EUIEventType.EN_UI_GOODSINFO_OVER);
         UIEventListener.Get(CloseButton).onClick += OnButtonClickCallBack;
 
         SpringPanelTop = HeroListPanel.GetComponent<SpringPanel>();
@@ -34,8 +34,8 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
 
     void OnDisable()
     {
-        Messenger.RemoveListener(OnShowHeroInfo, new System.Enum[] { EUIEventType.EN_UI_HEROPREVIEW_SHOWINFO });
-        Messenger.RemoveListener(OnUpdateHeroInfo, new System.Enum[] { EUIEventType.EN_UI_GOODSINFO_OVER });
+        Messenger.RemoveListener(OnShowHeroInfo, EUIEventType.EN_UI_HEROPREVIEW_SHOWINFO);
+        Messenger.RemoveListener(OnUpdateHeroInfo, EUIEventType.EN_UI_GOODSINFO_OVER);
         UIEventListener.Get(CloseButton).onClick -= OnButtonClickCallBack;
     }
 
@@ -70,12 +70,12 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
             {
                 // An item is instantiated for each hero, but only items that have a
                 // CSystemHeroItem are tracked.
-                GameObject temp = Instantiate(HeroItem) as GameObject;
-                temp.transform.parent = HeroListGrid.transform;
-                temp.transform.localScale = Vector3.one;
-                temp.transform.localPosition = Vector3.zero;
-                temp.SetActive(true);
-                CSystemHeroItem item = temp.GetComponent<CSystemHeroItem>();
+                GameObject heroObj = Instantiate(HeroItem) as GameObject;
+                heroObj.transform.parent = HeroListGrid.transform;
+                heroObj.transform.localScale = Vector3.one;
+                heroObj.transform.localPosition = Vector3.zero;
+                heroObj.SetActive(true);
+                CSystemHeroItem item = heroObj.GetComponent<CSystemHeroItem>();
                 if (item != null)
                 {
                     // Dictionary.Add throws if the same CTowerData appears twice in the list.
@@ -97,14 +97,14 @@ public class CSystemHeroPreviewUIManager : CBaseWindow
             {
                 // The value is inverted so that cards closer to completion get smaller keys, e.g.
                 // 30 of 50 fragments gives 60%, stored as 40.
-                float f = (item.Key.ChipNumber_ * 1.0f / item.Key.NeedChipNum_ * 100);
-                if (f > 100)
+                float percent = (item.Key.ChipNumber_ * 1.0f / item.Key.NeedChipNum_ * 100);
+                if (percent > 100)
                 {
                     // The clamp keeps progress between 0 and 100, so it never needs more than
                     // three digits.
-                    f = 100;
+                    percent = 100;
                 }
-                progress = 100 - (int)f;
+                progress = 100 - (int)percent;
             }
 
             if (item.Value != null)

@@ -162,7 +162,7 @@ public class CSystemShopLimitItem : MonoBehaviour
             changeGoodsDataList.Add(goodsData);
         }
 
-        bool flag = CSystemGoodsInfoDataManager.Instance().SetGoodsList(changeGoodsDataList);
+        bool isSingleGoods = CSystemGoodsInfoDataManager.Instance().SetGoodsList(changeGoodsDataList);
 
         CSystemGoodsInfoDataManager.Instance().GetGoodsList();
 
@@ -184,7 +184,7 @@ public class CSystemShopLimitItem : MonoBehaviour
 
         CSystemShopDataManager.Instance().AddLimit(flashSaleTime_.ID * 1000 + propData_.ID_);
 
-        if (flag)
+        if (isSingleGoods)
         {
             CUIWindowManager.Instance().AddShowWindow(EUIWindowType.EN_UI_Other, EUIWindowID.EN_UIWID_GOODS_PANEL);
         }

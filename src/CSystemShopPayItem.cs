@@ -183,11 +183,11 @@ public class CSystemShopPayItem : MonoBehaviour
 	}
 	private int GetShop(int id)
 	{
-		int increment = CGameData.Instance().GetPlayerGameShopLog().GetShop(id);
-		if(increment == -1)
+		int buyCount = CGameData.Instance().GetPlayerGameShopLog().GetShop(id);
+		if(buyCount == -1)
 		{
 			return 0;
 		}
-		return increment;
+		return buyCount;
 	}
 }
